@@ -1,0 +1,5 @@
+using System.Linq.Expressions;
+using System.Reflection.Emit;
+
+namespace System.Linq.Dynamic {
+}
