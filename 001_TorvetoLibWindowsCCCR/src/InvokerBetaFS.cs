@@ -34,7 +34,6 @@ namespace Torveto.Lib.Windows.CCCR
                 // text, every later line is kept.
                 if (sIndent2 == null) sIndent2 = _GetSpace(s);
                 if (sIndent2 == null) continue;
-                sIndent2 = "                  ";
                 sb.AppendLine(sIndent + s);
             }
             sb.AppendLine(sIndent + sIndent2 + "()");
