@@ -1,0 +1,88 @@
+using System;
+using Torveto.Lib.Windows.CCCR;
+using Xunit;
+
+// Every compiled script imports System.Windows.Controls. In a WPF program PresentationFramework
+// declares it; under Mono nothing does, and the compilers refuse to import a namespace that nothing
+// declares, so this test assembly, standing in for the WPF program, declares one empty type there.
+namespace System.Windows.Controls
+{
+    public class ScriptImportAnchor { }
+}
+
+namespace Torveto.Lib.Windows.CCCR.Tests
+{
+    public class BetaTests
+    {
+        [Fact]
+        public void CSharpCommandReadsTheContext()
+        {
+            var tCommand = new CommandBetaCS("Context.CanExecute = (int)Context.In[0] + (int)Context.In[1] == 5;");
+            Assert.True(tCommand.CanExecute(new object[] { 2, 3 }));
+            Assert.False(tCommand.CanExecute(new object[] { 2, 2 }));
+            Assert.Null(tCommand.LastException);
+        }
+
+        [Fact]
+        public void CSharpActionSeesTheTriggerParameter()
+        {
+            var tAction = new ActionBetaCS("if ((string)Context.Parameter != \"go\") throw new Exception(\"not go\");");
+            AlphaTests.Fire(tAction, "go");
+            Assert.Equal("not go", Assert.Throws<Exception>(() => AlphaTests.Fire(tAction, "stop")).Message);
+        }
+
+        [Fact]
+        public void CSharpLambdaTakesNamedArgumentsFromIn()
+        {
+            var tInvoker = new InvokerBetaCSLambda<ContextConverter>("(a, b) => a.Length * b");
+            tInvoker.Context.In = new object[] { "abc", 2 };
+            tInvoker.Invoke();
+            Assert.Null(tInvoker.LastException);
+            Assert.Equal(new object[] { 6 }, tInvoker.Context.Out);
+        }
+
+        [Fact]
+        public void CSharpLambdaNamingMoreArgumentsThanInFails()
+        {
+            var tInvoker = new InvokerBetaCSLambda<ContextConverter>("(a, b) => a + b");
+            tInvoker.Context.In = new object[] { 1 };
+            tInvoker.Invoke();
+            Assert.NotNull(tInvoker.LastException);
+            Assert.Null(tInvoker.Context.Out);
+        }
+
+        [Fact]
+        public void FSharpCommandUsesFSharpCore()
+        {
+            var tCommand = new CommandBetaFS(
+                "let nSum = List.sum [ for o in Context.In -> o :?> int ]\n" +
+                "Context.CanExecute <- (nSum = 6)");
+            Assert.True(tCommand.CanExecute(new object[] { 1, 2, 3 }), "" + tCommand.LastException);
+            Assert.False(tCommand.CanExecute(new object[] { 1, 2 }));
+        }
+
+        [Fact]
+        public void ScriptThatDoesNotCompileIsReportedOnceUntilCodeChanges()
+        {
+            var tCommand = new CommandBetaCS("Context.CanExecute = nosuchname;");
+            Assert.False(tCommand.CanExecute(null));
+            Assert.Contains("nosuchname", tCommand.LastException.Message);
+
+            // The failed build is not tried again on the next call.
+            tCommand.LastException = null;
+            Assert.False(tCommand.CanExecute(null));
+            Assert.Null(tCommand.LastException);
+
+            tCommand.Code = "Context.CanExecute = true;";
+            Assert.True(tCommand.CanExecute(null));
+        }
+
+        [Fact]
+        public void FSharpScriptThatDoesNotCompileLeavesTheCompilerError()
+        {
+            var tCommand = new CommandBetaFS("Context.CanExecute <- nosuchname");
+            tCommand.CanExecute(null);
+            Assert.Contains("nosuchname", tCommand.LastException.Message);
+        }
+    }
+}
