@@ -62,6 +62,14 @@ namespace Torveto.Lib.Windows.CCCR.Tests
         }
 
         [Fact]
+        public void VisualBasicCommandReadsTheContext()
+        {
+            var tCommand = new CommandBetaVB("Context.CanExecute = CInt(Context.In(0)) + CInt(Context.In(1)) = 5");
+            Assert.True(tCommand.CanExecute(new object[] { 2, 3 }), "" + tCommand.LastException);
+            Assert.False(tCommand.CanExecute(new object[] { 2, 2 }));
+        }
+
+        [Fact]
         public void ScriptThatDoesNotCompileIsReportedOnceUntilCodeChanges()
         {
             var tCommand = new CommandBetaCS("Context.CanExecute = nosuchname;");
@@ -83,6 +91,14 @@ namespace Torveto.Lib.Windows.CCCR.Tests
             var tCommand = new CommandBetaFS("Context.CanExecute <- nosuchname");
             tCommand.CanExecute(null);
             Assert.Contains("nosuchname", tCommand.LastException.Message);
+        }
+
+        [Fact]
+        public void VisualBasicScriptThatDoesNotCompileLeavesTheCompilerError()
+        {
+            var tCommand = new CommandBetaVB("Context.CanExecute = 1 +");
+            tCommand.CanExecute(null);
+            Assert.Contains("BC30201", tCommand.LastException.Message);
         }
     }
 }
