@@ -70,6 +70,22 @@ namespace Torveto.Lib.Windows.CCCR.Tests
         }
 
         [Fact]
+        public void JScriptCommandReadsTheContext()
+        {
+            var tCommand = new CommandBetaJS("Context.CanExecute = Context.In[0] + Context.In[1] == 5");
+            Assert.True(tCommand.CanExecute(new object[] { 2, 3 }), "" + tCommand.LastException);
+            Assert.False(tCommand.CanExecute(new object[] { 2, 2 }));
+        }
+
+        [Fact]
+        public void JScriptActionSeesTheTriggerParameter()
+        {
+            var tAction = new ActionBetaJS("if (Context.Parameter != 'go') throw new Error('not ' + Context.Parameter)");
+            AlphaTests.Fire(tAction, "go");
+            Assert.Contains("not stop", Assert.ThrowsAny<Exception>(() => AlphaTests.Fire(tAction, "stop")).Message);
+        }
+
+        [Fact]
         public void ScriptThatDoesNotCompileIsReportedOnceUntilCodeChanges()
         {
             var tCommand = new CommandBetaCS("Context.CanExecute = nosuchname;");
@@ -99,6 +115,14 @@ namespace Torveto.Lib.Windows.CCCR.Tests
             var tCommand = new CommandBetaVB("Context.CanExecute = 1 +");
             tCommand.CanExecute(null);
             Assert.Contains("BC30201", tCommand.LastException.Message);
+        }
+
+        [Fact]
+        public void JScriptThatDoesNotParseLeavesItsError()
+        {
+            var tCommand = new CommandBetaJS("Context.CanExecute = ;");
+            Assert.False(tCommand.CanExecute(null));
+            Assert.NotNull(tCommand.LastException);
         }
     }
 }
