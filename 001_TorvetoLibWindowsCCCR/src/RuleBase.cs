@@ -66,7 +66,7 @@ namespace Torveto.Lib.Windows.CCCR
 
         /// <summary>
         /// Validates the value by invoking the associated function. The value is invalid when
-        /// the output is <see langword="false"/> or when an exception occurs.
+        /// the first item of Out is <see langword="false"/> or when an exception occurs.
         /// </summary>
         public override ValidationResult Validate(object value, CultureInfo cultureInfo)
         {
@@ -74,10 +74,10 @@ namespace Torveto.Lib.Windows.CCCR
             {
                 this.Invoker.Context.In = new[] { value };
 
-                object output = this.Invoke();
+                object output = (this.Invoke() as object[] ?? new object[0]).FirstOrDefault();
 
-                // Only a boxed false fails validation. True, null and any non-bool output count as
-                // valid. The failure carries no error content.
+                // Only false as the first item of Out fails validation. True, null, any non-bool
+                // item and no item at all count as valid. The failure carries no error content.
                 if (output is bool)
                     if (((bool)output) == false)
                         return new ValidationResult(false, null);
@@ -107,7 +107,7 @@ namespace Torveto.Lib.Windows.CCCR
         public bool NoExceptions
         {
             // Setting this to true makes the invoker swallow exceptions, so a throwing function
-            // then validates as valid unless it had already set Out to false.
+            // then validates as valid unless it had already left false as the first item of Out.
             get { return this.Invoker.NoExceptions; }
             set { this.Invoker.NoExceptions = value; }
         }
