@@ -30,9 +30,7 @@ namespace Microsoft.FSharp.Compiler.CodeDom
 
             // Scripts are compiled against the FSharp.Core this program runs with, so they find it.
             var sCore = typeof(Microsoft.FSharp.Core.Unit).Assembly.Location;
-            var aRefs = tOptions.ReferencedAssemblies.Cast<string>()
-                                .Where(s => Path.GetFileName(s) != "FSharp.Core.dll")
-                                .Concat(new[] { sCore });
+            var aRefs = tOptions.ReferencedAssemblies.Cast<string>().Concat(new[] { sCore }).Distinct();
             var sArgs = string.Format("--nologo --noframework --target:{0} \"-o:{1}\"",
                                       tOptions.GenerateExecutable ? "exe" : "library", sOut);
             foreach (var s in aRefs)

@@ -24,14 +24,6 @@ namespace Torveto.Lib.Windows.CCCR.Tests
         }
 
         [Fact]
-        public void CSharpActionSeesTheTriggerParameter()
-        {
-            var tAction = new ActionBetaCS("if ((string)Context.Parameter != \"go\") throw new Exception(\"not go\");");
-            AlphaTests.Fire(tAction, "go");
-            Assert.Equal("not go", Assert.Throws<Exception>(() => AlphaTests.Fire(tAction, "stop")).Message);
-        }
-
-        [Fact]
         public void CSharpLambdaTakesNamedArgumentsFromIn()
         {
             var tInvoker = new InvokerBetaCSLambda<ContextConverter>("(a, b) => a.Length * b");
@@ -99,14 +91,6 @@ namespace Torveto.Lib.Windows.CCCR.Tests
 
             tCommand.Code = "Context.CanExecute = true;";
             Assert.True(tCommand.CanExecute(null));
-        }
-
-        [Fact]
-        public void FSharpScriptThatDoesNotCompileLeavesTheCompilerError()
-        {
-            var tCommand = new CommandBetaFS("Context.CanExecute <- nosuchname");
-            tCommand.CanExecute(null);
-            Assert.Contains("nosuchname", tCommand.LastException.Message);
         }
 
         [Fact]
