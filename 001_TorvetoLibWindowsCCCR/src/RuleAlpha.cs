@@ -35,7 +35,8 @@ namespace Torveto.Lib.Windows.CCCR
         /// </summary>
         public Action<ContextRule> Function
         {
-            // The function finds the value in In[0] and rejects it by leaving false as the first item of Out.
+            // The function finds the value in In[0] and rejects it by leaving false as the first
+            // item of Out.
             get { return this.Invoker.Function; }
             set { this.Invoker.Function = value; }
         }
