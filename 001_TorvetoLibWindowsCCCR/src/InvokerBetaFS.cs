@@ -78,7 +78,7 @@ namespace Torveto.Lib.Windows.CCCR
             sb.AppendLine(string.Format(@"
         type public script() =
           member public this._sub(Context : {0}) : unit =
-        ", typeof(TContext).ToString()));
+        ", new Microsoft.FSharp.Compiler.CodeDom.FSharpCodeProvider().GetTypeOutput(new System.CodeDom.CodeTypeReference(typeof(TContext)))));
             sb.AppendLine(_GetPreCode(Code));
             return sb.ToString();
         }

@@ -36,7 +36,7 @@ namespace Torveto.Lib.Windows.CCCR
       Namespace torveto
         Class script
           Public Sub _sub(ByVal Context As {0})
-      ", typeof(TContext).ToString()));
+      ", new Microsoft.VisualBasic.VBCodeProvider().GetTypeOutput(new System.CodeDom.CodeTypeReference(typeof(TContext)))));
             // Code is placed as the body of Sub _sub, whose parameter is named Context.
             sb.AppendLine(Code);
             sb.Append(@"

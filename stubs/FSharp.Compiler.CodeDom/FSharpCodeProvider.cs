@@ -1,7 +1,8 @@
 // Stand-in for Microsoft.FSharp.Compiler.CodeDom.FSharpCodeProvider, whose package is not served:
 // compiles F# source with the command fsharpc found on PATH (stubs/fsharpc, the F# compiler of the
-// served FSharp.Compiler.Tools) and loads the assembly it builds.
+// served FSharp.Compiler.Tools) and loads the assembly it builds; names types in F# syntax.
 using System;
+using System.CodeDom;
 using System.CodeDom.Compiler;
 using System.Diagnostics;
 using System.IO;
@@ -74,6 +75,17 @@ namespace Microsoft.FSharp.Compiler.CodeDom
                 tResults.CompiledAssembly = Assembly.Load(File.ReadAllBytes(sOut));
             Directory.Delete(sDir, true);
             return tResults;
+        }
+
+        // F# names a nested type Outer.Inner and writes type arguments in angle brackets.
+        public override string GetTypeOutput(CodeTypeReference tType)
+        {
+            if (tType.ArrayRank > 0)
+                return GetTypeOutput(tType.ArrayElementType) + "[" + new string(',', tType.ArrayRank - 1) + "]";
+            var sName = Regex.Replace(tType.BaseType, @"`\d+", "").Replace('+', '.');
+            if (tType.TypeArguments.Count == 0)
+                return sName;
+            return sName + "<" + string.Join(", ", tType.TypeArguments.Cast<CodeTypeReference>().Select(GetTypeOutput)) + ">";
         }
 
 #pragma warning disable 672 // the obsolete members that every CodeDomProvider must declare

@@ -43,6 +43,25 @@ namespace Torveto.Lib.Windows.CCCR.Tests
             Assert.Null(tInvoker.Context.Out);
         }
 
+        // Nested and generic, so its runtime name (BetaTests+NestedContext`1[System.Int32]) is no
+        // language's syntax.
+        public class NestedContext<T> : ContextConverter { }
+
+        [Fact]
+        public void CompiledScriptsTakeANestedGenericContext()
+        {
+            foreach (var tInvoker in new InvokerBetaBase<NestedContext<int>>[] {
+                         new InvokerBetaCS<NestedContext<int>>("Context.Out = Context.In;"),
+                         new InvokerBetaVB<NestedContext<int>>("Context.Out = Context.In"),
+                         new InvokerBetaFS<NestedContext<int>>("Context.Out <- Context.In") })
+            {
+                tInvoker.Context.In = new object[] { 7 };
+                tInvoker.Invoke();
+                Assert.Null(tInvoker.LastException);
+                Assert.Equal(new object[] { 7 }, tInvoker.Context.Out);
+            }
+        }
+
         [Fact]
         public void FSharpCommandUsesFSharpCore()
         {
