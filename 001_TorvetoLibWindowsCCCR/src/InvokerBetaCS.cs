@@ -28,7 +28,7 @@ namespace Torveto.Lib.Windows.CCCR
             sb.Append(string.Format(@"
         namespace torveto {{ class script {{
           public void _sub({0} Context) {{ 
-        ", new Microsoft.CSharp.CSharpCodeProvider().GetTypeOutput(new System.CodeDom.CodeTypeReference(typeof(TContext)))));
+        ", ContextTypeName));
             sb.AppendLine(Code);
             sb.AppendLine("; } } }");
             return sb.ToString();

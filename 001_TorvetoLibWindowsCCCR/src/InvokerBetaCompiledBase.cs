@@ -41,6 +41,15 @@ namespace Torveto.Lib.Windows.CCCR
         //HELPER
         private static TCodeDomProvider s_tCodeDomProvider;
         protected abstract string GetPreCode();
+        /// <summary>
+        /// The context type as the provider's language writes it, for GetPreCode, which runs once
+        /// the provider is made; a runtime name such as Outer+Inner`1[System.Int32] is no
+        /// language's syntax.
+        /// </summary>
+        protected string ContextTypeName
+        {
+            get { return s_tCodeDomProvider.GetTypeOutput(new System.CodeDom.CodeTypeReference(typeof(TContext))); }
+        }
         protected object CreateInstance(string sType="torveto.script")
         {
             CompilerParameters compParms = new CompilerParameters();

@@ -78,7 +78,7 @@ namespace Torveto.Lib.Windows.CCCR
             sb.AppendLine(string.Format(@"
         type public script() =
           member public this._sub(Context : {0}) : unit =
-        ", new Microsoft.FSharp.Compiler.CodeDom.FSharpCodeProvider().GetTypeOutput(new System.CodeDom.CodeTypeReference(typeof(TContext)))));
+        ", ContextTypeName));
             sb.AppendLine(_GetPreCode(Code));
             return sb.ToString();
         }

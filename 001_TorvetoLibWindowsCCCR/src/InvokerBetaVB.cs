@@ -36,7 +36,7 @@ namespace Torveto.Lib.Windows.CCCR
       Namespace torveto
         Class script
           Public Sub _sub(ByVal Context As {0})
-      ", new Microsoft.VisualBasic.VBCodeProvider().GetTypeOutput(new System.CodeDom.CodeTypeReference(typeof(TContext)))));
+      ", ContextTypeName));
             // Code is placed as the body of Sub _sub, whose parameter is named Context.
             sb.AppendLine(Code);
             sb.Append(@"
