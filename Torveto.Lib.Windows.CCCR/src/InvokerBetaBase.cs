@@ -70,6 +70,5 @@ namespace Torveto.Lib.Windows.CCCR
                 throw;
             }
         }
-        static sub z;
     }
 }
