@@ -78,12 +78,11 @@ namespace Torveto.Lib.Windows.CCCR
         private static object[] GetValues(TContext tContext, object[] a, Delegate f)
         {
             if (a == null) a = new object[0];
-            var sub = f.Method;
-            var aParams = sub.GetParameters();
+            var aParams = f.Method.GetParameters();
             var nCount = aParams.Length - 2;
-            var nCount2 = 0;
-            if (a != null) nCount2 = a.Length;
-            if (nCount2 < nCount) throw new ArgumentOutOfRangeException();
+            var nInCount = 0;
+            if (a != null) nInCount = a.Length;
+            if (nInCount < nCount) throw new ArgumentOutOfRangeException();
             var r = new List<object>();
             r.Add(tContext);
             for(var i=0; i < nCount; i++)
