@@ -27,16 +27,16 @@ namespace Torveto.Lib.Windows.CCCR
             sb.AppendLine();
             var sLines = sCode.Split(new char[]{'\r','\n'}, StringSplitOptions.RemoveEmptyEntries);
             var sIndent = "                  ";
-            string sIndent2 = null;
+            string sScriptIndent = null;
             foreach(var s in sLines)
             {
                 // Leading lines made only of spaces or tabs are skipped; after the first line with
                 // text, every later line is kept.
-                if (sIndent2 == null) sIndent2 = _GetSpace(s);
-                if (sIndent2 == null) continue;
+                if (sScriptIndent == null) sScriptIndent = _GetSpace(s);
+                if (sScriptIndent == null) continue;
                 sb.AppendLine(sIndent + s);
             }
-            sb.AppendLine(sIndent + sIndent2 + "()");
+            sb.AppendLine(sIndent + sScriptIndent + "()");
             return sb.ToString();
         }
         /// <summary>
