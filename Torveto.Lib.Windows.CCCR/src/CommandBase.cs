@@ -63,7 +63,7 @@ namespace Torveto.Lib.Windows.CCCR
         private object Invoke(object tParameter)
         {
             this.Invoker.Context.Source = this;
-            this.Invoker.Context.In = CCCRHelper.GetArray(tParameter, 1);
+            this.Invoker.Context.In = CCCRHelper.GetArray(tParameter, (int)CCCRHelper.EArrayLevel.Level1);
             // Out is reset on every call so a result from a previous call is not read as this
             // call's output. Both callers ignore the returned value.
             this.Invoker.Context.Out = null;
