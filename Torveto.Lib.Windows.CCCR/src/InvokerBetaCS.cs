@@ -17,8 +17,7 @@ namespace Torveto.Lib.Windows.CCCR
         protected override sub CreateFunction()
         {
             var i = CreateInstance("torveto.script");
-            var d = Delegate.CreateDelegate(typeof(sub), i, "_sub") as sub;
-            return d;
+            return Delegate.CreateDelegate(typeof(sub), i, "_sub") as sub;
         }
         protected override string GetPreCode()
         {

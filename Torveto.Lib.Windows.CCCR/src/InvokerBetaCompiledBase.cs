@@ -78,10 +78,8 @@ namespace Torveto.Lib.Windows.CCCR
                     sb.AppendLine(r.Errors[i].ToString());
                 throw new System.Exception(sb.ToString());
             }
-            System.Reflection.Assembly ass = r.CompiledAssembly;
-
             // sType must match the namespace and class that GetPreCode writes.
-            return Activator.CreateInstance(ass.GetType(sType));
+            return Activator.CreateInstance(r.CompiledAssembly.GetType(sType));
         }
     }
 }
